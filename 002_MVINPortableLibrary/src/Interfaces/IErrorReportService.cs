@@ -1,0 +1,9 @@
+using MVINPortableLibrary.Model;
+
+namespace MVINPortableLibrary.Interfaces
+{
+    public interface IErrorReportService
+    {
+        void ReportError(string userId, ErrorReport error);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using MVINPortableLibrary.Model;
+
+namespace MVINPortableLibrary.Interfaces
+{
+    public interface IGenArtNrForRegionsRepository
+    {
+        List<GenArtNrForRegions> GetGenArtNrForRegions();
+    }
+}

@@ -1,0 +1,12 @@
+using Core.Model;
+using System.Collections.Generic;
+
+namespace MVINPortableLibrary.Interfaces
+{
+    public interface IKritWertTranslationRepository
+    {
+        void Insert(KritWertTranslation translation);
+        void DeleteAll();
+        List<KritWertTranslation> GetAll();
+    }
+}

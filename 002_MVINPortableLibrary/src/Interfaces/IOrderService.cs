@@ -1,0 +1,9 @@
+using Core.Model;
+
+namespace MVINPortableLibrary.Interfaces
+{
+    public interface IOrderService
+    {
+        void SendOrder(Order order);
+    }
+}

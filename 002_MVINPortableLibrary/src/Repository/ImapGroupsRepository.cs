@@ -1,0 +1,28 @@
+using Xamarin.Forms;
+using System.Collections.Generic;
+using MVINPortableLibrary.Interfaces;
+using MVINPortableLibrary.Model;
+using SQLite;
+
+namespace MVINPortableLibrary.Repository
+{
+    public class ImapGroupsRepository : IImapGroupsRepository
+    {
+        private readonly SQLiteConnection _sqlConnection;
+
+        public ImapGroupsRepository()
+        {
+            this._sqlConnection = DependencyService.Get<ISQLite>().GetConnection();
+            // Creates the table if it is missing, so GetAllGroups works on a new database.
+            this._sqlConnection.CreateTable<ImapGroup>();
+
+
+        }
+
+        public List<ImapGroup> GetAllGroups()
+        {
+            var imapGroups = this._sqlConnection.Query<ImapGroup>("SELECT * FROM [ImapGroups]");
+            return imapGroups;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MVINPortableLibrary.Repository
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class VehicleSelectionRepository
+    {
+    }
+}

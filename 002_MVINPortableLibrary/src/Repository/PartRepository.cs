@@ -85,6 +85,29 @@ namespace MVINPortableLibrary.Repository
         }
 
         /// <summary>
+        /// True when the article's VehicleArticles row has an image link or the user attached an
+        /// image to it in the current demo mode.
+        /// </summary>
+        public bool CheckArticleHasImage(string genArtNr, int regiaId, string oeNumber)
+        {
+            int demo = StaticHelper.Demo ? 1 : 0;
+            return _sqlConnection.ExecuteScalar<int>(@"SELECT CASE
+                  WHEN EXISTS (
+                           SELECT 1
+                           FROM   VehicleArticles
+                           WHERE  GenArtNr = ? AND RegionId = ? AND OENumber = ?
+                                  AND IFNULL(ImageUrl, '') <> ''
+                       )
+                    OR EXISTS (
+                           SELECT 1
+                           FROM   UserArticleImages
+                           WHERE  GenArtNr = ? AND RegionId = ? AND IsDemo = ?
+                       ) THEN 1
+                  ELSE 0
+                END", genArtNr, regiaId, oeNumber, genArtNr, regiaId, demo) == 1;
+        }
+
+        /// <summary>
         /// Lists the distinct groups used by the given regions, with the group caption taken from
         /// the translation column named by isoCode.
         /// </summary>

@@ -84,7 +84,7 @@ namespace MVINAndroid
             BasketRepository.EmptyBasket(false);
 
             var server = new MvinConnectClient();
-            var request = server.GetMvinResult<RequestModel>(string.Format("/Api/Imap/GetRequestData?identificationRequestId={0}&userId={1}", StaticHelper.RequestId, StaticHelper.CurrentUser.UserGuid), RequestType.Get, null);
+            var request = server.GetMvinResult<RequestModel>(string.Format("/Api/Imap/GetRequestData?identificationRequestId={0}&userId={1}", StaticHelper.RequestId, StaticHelper.CurrentUser.UserGuid), RequestType.GetType, null);
 
             // Position -1 is the front view and -2 the back view; First throws if the request
             // lacks either, and the catch in PendingRequestDialog then shows the server error

@@ -3,7 +3,6 @@ using System.Linq;
 using Android.OS;
 using Android.Widget;
 using Android.App;
-using MVINPortableLibrary.DAL;
 using MVINPortableLibrary.Helpers;
 using MVINPortableLibrary.Model;
 using Android.Content.PM;

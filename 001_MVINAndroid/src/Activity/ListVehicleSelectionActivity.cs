@@ -8,7 +8,6 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Core.Model;
-using MVINAndroid.Model;
 using MVINPortableLibrary.Helpers;
 using MVINPortableLibrary.Model;
 using Android.OS;
@@ -64,7 +63,7 @@ namespace MVINAndroid.Activity
 
             FindViewById<Button>(Resource.Id.next_button).Click += SelectManufacturer;
 
-            _selectionState = ListVehicleSelectionState.ManufacturerYear;
+            _selectionState = ListVehicleSelectionState.FuelYearSelection;
             GetChassis();
             SetTranslations();
         }
@@ -107,6 +106,8 @@ namespace MVINAndroid.Activity
 
             VehicleSelectionService.LoadManufacturers(Convert.ToInt32(_vehicleYear), _selectedChassisId, _fuelType, (list) =>
             {
+                RunOnUiThread(() =>
+                {
                 _vehicleManufacturers = list;
 
                 VehicleSelectionListView.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, _vehicleManufacturers.Select(p => p.Name).ToList());
@@ -125,6 +126,7 @@ namespace MVINAndroid.Activity
                 SearchFilter.AfterTextChanged += (a, b) => { FilterManufacturers(SearchFilter.Text); };
                 SearchFilter.Hint = TranslationService.Translate("vavilonmenulinksearch");
 
+                });
                 return true;
             });
         }
@@ -155,6 +157,8 @@ namespace MVINAndroid.Activity
 
                     VehicleSelectionService.LoadModels(listManufacturer[e.Position].VehicleManufacturerId, Convert.ToInt32(_vehicleYear), _selectedChassisId, _fuelType, StaticHelper.CurrentUser.CurrentLanguageId, (list) =>
                     {
+                        RunOnUiThread(() =>
+                        {
                         _vehicleModels = list;
 
                         // Model rows show the name and then the year range on a second line, both
@@ -171,6 +175,7 @@ namespace MVINAndroid.Activity
                         SearchFilter.Text = "";
                         SearchFilter.Hint = TranslationService.Translate("vavilonmenulinksearch");
 
+                        });
                         return true;
                     });
                     break;
@@ -188,6 +193,8 @@ namespace MVINAndroid.Activity
 
                     VehicleSelectionService.LoadVehicles(listModels[e.Position].VehicleModelId, _fuelType, Convert.ToInt32(_vehicleYear), StaticHelper.CurrentUser.CurrentLanguageId, (list) =>
                     {
+                        RunOnUiThread(() =>
+                        {
                         _vehicleMotors = list;
                         VehicleSelectionListView.Adapter = new MotorsAdapter(this, list);
 
@@ -197,11 +204,12 @@ namespace MVINAndroid.Activity
                         SearchFilter.AfterTextChanged += (a, b) => { FilterMotors(SearchFilter.Text); };
                         SearchFilter.Text = "";
                         SearchFilter.Hint = TranslationService.Translate("vavilonmenulinksearch");
+                        });
                         return true;
                     });
                     break;
 
-                case ListVehicleSelectionState.VehicleSelection:
+                case ListVehicleSelectionState.MotorSelection:
                     var item = _filteredVehicleMotors ?? _vehicleMotors;
                     // VehicleTypeId is the only value from the chosen row that is sent; body type
                     // and door count come from the first form as their displayed strings.
@@ -385,7 +393,7 @@ namespace MVINAndroid.Activity
         {
             switch (_selectionState)
             {
-                case ListVehicleSelectionState.ManufacturerYear:
+                case ListVehicleSelectionState.FuelYearSelection:
                     StartActivity(typeof(VehicleSelectionActivity));
                     Finish();
                     break;
@@ -411,7 +419,7 @@ namespace MVINAndroid.Activity
                         FindViewById<TextView>(Resource.Id.selection_text_view).Visibility = ViewStates.Gone;
                     }
                     break;
-                case ListVehicleSelectionState.VehicleSelection:
+                case ListVehicleSelectionState.MotorSelection:
                     {
                         FindViewById<TextView>(Resource.Id.selection_helper_txt).Text = TranslationService.TranslateL("lblizaberitemodel");
                         SearchFilter.Text = "";

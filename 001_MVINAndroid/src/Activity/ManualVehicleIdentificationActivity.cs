@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using Java.Lang;
 using Android.Support.Design.Widget;
-using MVINPortableLibrary.Data.Repository;
 using MVINPortableLibrary.Helpers;
 using MVINPortableLibrary.Model;
 using MVINPortableLibrary.Services;

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
-using MVINPortableLibrary.Data.Repository;
 using MVINPortableLibrary.Helpers;
 using Android.Graphics;
 using Android.Views;

@@ -17,6 +17,8 @@ namespace MVINPortableLibrary.Helpers
         /// </summary>
         public static User CurrentUser => _userRepository.GetUser();
 
+        public const string DefaultApplicationLanguage = "en";
+
         /// <summary>
         /// Process-wide mutable state shared by all callers, with no synchronisation.
         /// </summary>

@@ -10,7 +10,7 @@ namespace MVINPortableLibrary.Services
 
         public static MobileServiceClient MobileService =
                 new MobileServiceClient(
-                        "http://parts-backend.example/");
+                        Environment.GetEnvironmentVariable("MVIN_BACKEND_URL") ?? "http://parts-backend.example/");
         /// <summary>
         /// Catches all exceptions from code - framework and UI
         /// </summary>

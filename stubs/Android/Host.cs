@@ -37,6 +37,7 @@ namespace Android.App
         static int _toastsTaken;
         static Thread _uiThread;
         static UiContext _context = new();
+        static int _hostBusyThreads = int.MaxValue;
         static Activity _resumed;
         static ExceptionDispatchInfo _crash;
 
@@ -73,6 +74,7 @@ namespace Android.App
             _resumed = null;
             _crash = null;
             _context = new UiContext();
+            _hostBusyThreads = int.MaxValue;
             _uiThread = Thread.CurrentThread;
             App = app;
             GoogleAccounts.Clear();
@@ -80,6 +82,7 @@ namespace Android.App
             Offline = offline;
             var main = app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                 ?? throw new InvalidOperationException($"{app.GetName().Name} has no [Activity(MainLauncher = true)]");
+            BackgroundBusy();
             Post(() => Launch(new Intent(Application.Instance, main)));
             RunUntilIdle();
         }
@@ -98,7 +101,6 @@ namespace Android.App
             RequireUiThread();
             var limit = Stopwatch.StartNew();
             var quiet = Stopwatch.StartNew();
-            var completed = ThreadPool.CompletedWorkItemCount;
             while (true)
             {
                 Action next = null;
@@ -111,12 +113,8 @@ namespace Android.App
                     quiet.Restart();
                     continue;
                 }
-                var done = ThreadPool.CompletedWorkItemCount;
-                if (done != completed || BackgroundBusy())
-                {
-                    completed = done;
+                if (BackgroundBusy())
                     quiet.Restart();
-                }
                 else if (quiet.Elapsed >= QuietPeriod)
                     return LastRunIdle = true;
                 if (limit.Elapsed >= (timeout ?? IdleTimeout))
@@ -142,7 +140,9 @@ namespace Android.App
             ThreadPool.GetMaxThreads(out var max, out _);
             ThreadPool.GetAvailableThreads(out var available, out _);
             var busy = max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
-            return busy > 0 || ThreadPool.PendingWorkItemCount > 0 || _context.Outstanding > 0;
+            // Pool threads that the process hosting the app keeps blocked are not the app's work.
+            _hostBusyThreads = Math.Min(_hostBusyThreads, busy);
+            return busy > _hostBusyThreads || ThreadPool.PendingWorkItemCount > 0 || _context.Outstanding > 0;
         }
 
         static void RequireUiThread()

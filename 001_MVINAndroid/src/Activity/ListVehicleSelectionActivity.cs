@@ -413,6 +413,7 @@ namespace MVINAndroid.Activity
                 case ListVehicleSelectionState.ModelSelection:
                     {
                         FindViewById<TextView>(Resource.Id.selection_helper_txt).Text = TranslationService.TranslateL("msgizaberiteproizvodjaca");
+                        _filteredVehicleManufacturers = null;
                         SearchFilter.Text = "";
                         SearchFilter.AfterTextChanged += (a, b) => { FilterManufacturers(SearchFilter.Text); };
                         VehicleSelectionListView.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, _vehicleManufacturers.Select(p => p.Name).ToList());
@@ -422,11 +423,10 @@ namespace MVINAndroid.Activity
                 case ListVehicleSelectionState.MotorSelection:
                     {
                         FindViewById<TextView>(Resource.Id.selection_helper_txt).Text = TranslationService.TranslateL("lblizaberitemodel");
+                        _filteredVehicleModels = null;
                         SearchFilter.Text = "";
                         SearchFilter.AfterTextChanged += (a, b) => { FilterModels(SearchFilter.Text); };
-                        // Model rows are rebuilt here from names only, without the year range used
-                        // in ListItemClick.
-                        VehicleSelectionListView.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, _vehicleModels.Select(p => p.Name).ToList());
+                        VehicleSelectionListView.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, _vehicleModels.Select(p => p.Name + "\n" + StringHelper.FormatYear(p.FromYear.ToString()) + "-" + StringHelper.FormatYear(p.ToYear.ToString())).ToList());
                         FindViewById<TextView>(Resource.Id.selection_text_view).Visibility = ViewStates.Visible;
                         FindViewById<TextView>(Resource.Id.selection_text_view).Text = _selectedManufacturer;
                     }

@@ -133,10 +133,11 @@ namespace MVIN.Tests
         {
             var store = Store;
             var user = NewUser();
-            ObjectFactory.ErrorReportService.ReportError(user, new ErrorReport { VehicleArticleId = 300101, Message = "Wrong OE & price", WrongOe = true });
+            ObjectFactory.ErrorReportService.ReportError(user, new ErrorReport { VehicleArticleId = 300101, Message = "Wrong OE & price", WrongOe = true, WrongPrice = true });
             WaitFor(() => store.ErrorReports.Any(p => p.UserId == user));
             var report = store.ErrorReports.Single(p => p.UserId == user);
             Assert.True(report.VehicleArticleId == 300101 && report.Message == "Wrong OE & price" && report.WrongOe && !report.WrongImage);
+            Assert.True(report.WrongPrice && !report.WrongPosition);
         }
 
         [Fact]

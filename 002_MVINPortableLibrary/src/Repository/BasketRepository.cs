@@ -60,14 +60,10 @@ namespace MVINPortableLibrary.Repository
             this._sqlConnection.Execute($"INSERT INTO [Basket] ('RegionId','GenArtNr', 'GenArtName', 'OENumber', 'Price', 'Quantity', 'IsDemo') VALUES ({RegionId},?,?,?,'{Price.ToString(new CultureInfo("en-US"))}','{Quantity}',{isDemo})", GenArtNr, GenArtName, OENumber);
         }
 
-        /// <summary>
-        /// OENumber is not in the WHERE clause, so every row with this region, GenArtNr and mode is
-        /// updated.
-        /// </summary>
         public void BasketUpdateQuantityPrice(int RegionId, string GenArtNr, string OENumber, decimal Price, int Quantity, bool IsDemo)
         {
             int isDemo = IsDemo ? 1 : 0;
-            this._sqlConnection.Execute($"UPDATE [Basket] SET Price = '{Price.ToString(new CultureInfo("en-US"))}', Quantity = '{Quantity}' WHERE RegionId = {RegionId} AND GenArtNr = ? AND IsDemo = {isDemo}", GenArtNr);
+            this._sqlConnection.Execute($"UPDATE [Basket] SET Price = '{Price.ToString(new CultureInfo("en-US"))}', Quantity = '{Quantity}' WHERE RegionId = {RegionId} AND GenArtNr = ? AND OENumber = ? AND IsDemo = {isDemo}", GenArtNr, OENumber);
         }
 
         public void BasketUpdateOENumber(int RegionId, string GenArtNr, string OENumber, decimal Price, int Quantity, bool IsDemo)

@@ -54,6 +54,7 @@ namespace MVINPortableLibrary.Repository
                                  FROM   UserArticleImages
                                  WHERE  GenArtNr         = va.GenArtNr
                                         AND RegionId     = va.regionid
+                                        AND IsDemo = 0
                              ) THEN 1
                         ELSE 0
                    END                             AS HasUserImage

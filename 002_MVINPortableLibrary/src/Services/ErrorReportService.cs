@@ -15,7 +15,7 @@ namespace MVINPortableLibrary.Services
             {
                 var client = new MvinConnectClient();
                 client.GetMvinResult<string>(
-                        $"/Api/ErrorReport/ReportError?vehicleArticleId={Encode(error.VehicleArticleId)}&userId={Encode(userId)}&message={Encode(error.Message)}&wrongOe={Encode(error.WrongOe)}&wrongPosition={Encode(error.WrongPosition)}&wrongPrice={Encode(error.WrongPosition)}&wrongImage={Encode(error.WrongImage)}&wrongGenArt={Encode(error.WrongGenArt)}");
+                        $"/Api/ErrorReport/ReportError?vehicleArticleId={Encode(error.VehicleArticleId)}&userId={Encode(userId)}&message={Encode(error.Message)}&wrongOe={Encode(error.WrongOe)}&wrongPosition={Encode(error.WrongPosition)}&wrongPrice={Encode(error.WrongPrice)}&wrongImage={Encode(error.WrongImage)}&wrongGenArt={Encode(error.WrongGenArt)}");
             });
         }
 

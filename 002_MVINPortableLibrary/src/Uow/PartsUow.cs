@@ -34,7 +34,7 @@ namespace MVINPortableLibrary.Uow
         {
             var parts = isDemo
                     ? ObjectFactory.PartRepository.GetDemoParts(sprachNr, selectedRegias, onlyBodyParts)
-                    : ObjectFactory.PartRepository.GetParts(sprachNr, selectedRegias, true);
+                    : ObjectFactory.PartRepository.GetParts(sprachNr, selectedRegias, onlyBodyParts);
             if (orderBy && isDemo)
                 return parts
                         .OrderByDescending(p => p.Price > 0)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Android.App;
 using Core.Model;
 using MVINPortableLibrary;
 using MVINPortableLibrary.Helpers;
@@ -61,9 +62,8 @@ namespace MVIN.Tests
         [Fact]
         public void PartsForRegionsAndGroupsCarryTheirCriteria()
         {
-            TestDevice.Start();
+            TestDevice.SignIn();
             Download();
-            StaticHelper.CurrentLanguageId = 4;
             var uow = ObjectFactory.PartsUow;
 
             var parts = uow.GetPartsForRegions(4, Front, false, false);
@@ -81,6 +81,14 @@ namespace MVIN.Tests
 
             Assert.Empty(uow.GetPartsForRegions(4, None, false, false));
             Assert.Empty(uow.GetGroupsForRegias("en", None));
+
+            string Position() => ObjectFactory.PartsUow.GetPartsForRegions(25, Front, false).Single().Criterias.Single().KritNrTranslation;
+            AndroidHost.Click("btnSettings");
+            AndroidHost.Click("btnLanguage");
+            AndroidHost.Item("languageslist", 2);
+            Assert.Equal("Strana ugradnje", Position());
+            TestDevice.Restart();
+            Assert.Equal("Strana ugradnje", Position());
         }
 
         [Fact]

@@ -37,6 +37,7 @@ namespace MVIN.Tests
             StaticHelper.MessageToShow = null;
             StaticHelper.RequestId = 0;
             StaticHelper.Demo = false;
+            StaticHelper.CurrentLanguageId = 0;
             AndroidHost.Start(typeof(MainActivity).Assembly, accounts);
         }
 

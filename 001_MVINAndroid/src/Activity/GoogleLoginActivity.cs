@@ -40,6 +40,7 @@ namespace MVINAndroid.Activity
                 CurrentLanguageId = LanguageRepository.GetLanguages().First(p => p.LanguageIso == StaticHelper.DefaultApplicationLanguage).LanguageId
             };
             UserRepository.InsertUser(user);
+            StaticHelper.CurrentLanguageId = user.CurrentLanguageId;
             if (IsConnectedToInternet)
                 UserServices.InsertUser(user, result => true);
             StaticHelper.CheckPending = true;

@@ -59,6 +59,7 @@ namespace MVINAndroid.Activity
             UserRepository.UpdateCurrentLanguageId(languageId);
             // The ISO code is set before LoadTranslations, which is passed that same value.
             StaticHelper.CurrentLanguageIso = LanguageRepository.GetLanguageIsoCode(languageId);
+            StaticHelper.CurrentLanguageId = languageId;
             TranslationService.LoadTranslations(StaticHelper.CurrentLanguageIso);
             // Settings is started anew and this screen finished, so settings reloads with the new
             // translations.

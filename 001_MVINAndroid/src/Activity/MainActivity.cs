@@ -41,6 +41,7 @@ namespace MVINAndroid.Activity
             MAGVersion = true;
 
             var user = CurrentUser;
+            CurrentLanguageId = user?.CurrentLanguageId ?? 0;
             // With no user, language id 0 is looked up; an empty ISO code falls back to
             // DefaultApplicationLanguage.
             var languageIsoCode = LanguageRepository.GetLanguageIsoCode(user?.CurrentLanguageId ?? 0);

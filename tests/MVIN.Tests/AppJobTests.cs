@@ -177,6 +177,15 @@ namespace MVIN.Tests
             Back();
             Item("vehicle_selection", 0);
             Assert.Equal("A4 (8K2)", Text("selection_text_view"));
+
+            Back();
+            Back();
+            Type("search_filter", "v");
+            Back();
+            Type("year_field", "2008");
+            Click("next_button");
+            Item("vehicle_selection", 0);
+            Assert.Equal("AUDI", Text("selection_text_view"));
         }
 
         [Fact]

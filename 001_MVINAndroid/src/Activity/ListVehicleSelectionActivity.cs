@@ -109,6 +109,7 @@ namespace MVINAndroid.Activity
                 RunOnUiThread(() =>
                 {
                 _vehicleManufacturers = list;
+                _filteredVehicleManufacturers = null;
 
                 VehicleSelectionListView.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, _vehicleManufacturers.Select(p => p.Name).ToList());
                 VehicleSelectionListView.ItemClick += ListItemClick;

@@ -100,15 +100,16 @@ namespace MVIN.Tests
             var store = Store;
             var user = NewUser();
             var service = ObjectFactory.UserLocalPricesService;
-            service.Insert(user, 1, 3512, 22, "8K0807105", 120.5m, "Bosch", "AUDI");
+            service.Insert(user, 1, 3512, 22, "8K0807105", 120.5m, "Bosch & Co", "AUDI");
             service.Insert(user, 2, 82, 4, "8K0615301", 40m, "ATE", "AUDI");
             WaitFor(() => store.PricesOf(user).Count == 2);
-            service.Update(user, 1, "8K0807105A", 99.9m, "Hella", "AUDI");
+            Assert.Equal("Bosch & Co", store.PricesOf(user)[1].Supplier);
+            service.Update(user, 1, "8K0807105A", 99.9m, "Hella #2", "AUDI");
             service.Delete(user, 2);
             WaitFor(() => store.PricesOf(user).Count == 1 && store.PricesOf(user)[1].Price == 99.9m);
 
             var restored = Call<List<UserVehicleArticle>>(cb => service.Restore(user, "ana@example.com", cb)).Single();
-            Assert.Equal((1, 3512, 22, "8K0807105A", 99.9m, "Hella"), (restored.UserPriceId, restored.GenArtNr, restored.RegionId, restored.OeNumber, restored.Price, restored.Supplier));
+            Assert.Equal((1, 3512, 22, "8K0807105A", 99.9m, "Hella #2"), (restored.UserPriceId, restored.GenArtNr, restored.RegionId, restored.OeNumber, restored.Price, restored.Supplier));
             service.DeleteAll("ana@example.com", user);
             WaitFor(() => !store.Prices.ContainsKey(user));
         }

@@ -8,7 +8,7 @@ using Xamarin.Forms;
 namespace MVINPortableLibrary.Repository
 {
     /// <summary>
-    /// Language lookups. The constructor creates the table mapped from User, not Languages.
+    /// Language lookups.
     /// </summary>
     public class LanguageRepository : ILanguageRepository
     {
@@ -17,7 +17,7 @@ namespace MVINPortableLibrary.Repository
         public LanguageRepository()
         {
             _sqlConnection = DependencyService.Get<ISQLite>().GetConnection();
-            _sqlConnection.CreateTable<User>();
+            _sqlConnection.CreateTable<Languages>();
         }
 
         public List<Languages> GetLanguages()

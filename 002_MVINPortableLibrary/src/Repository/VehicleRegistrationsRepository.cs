@@ -16,7 +16,7 @@ namespace MVINPortableLibrary.Repository
         public VehicleRegistrationsRepository()
         {
             _sqlConnection = DependencyService.Get<ISQLite>().GetConnection();
-            _sqlConnection.CreateTable<Translations>();
+            _sqlConnection.CreateTable<VehicleRegistration>();
         }
 
         public List<VehicleRegistration> GetVehicleRegistrations()

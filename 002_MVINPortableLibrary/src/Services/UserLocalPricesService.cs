@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Net;
 using System.Threading.Tasks;
 using Core.Helpers;
 using MVINPortableLibrary.Interfaces;
@@ -21,7 +22,7 @@ namespace MVINPortableLibrary.Services
                 MvinConnectClient client = new MvinConnectClient();
                 // The price is formatted with en-US so the decimal separator is always '.',
                 // whatever the device culture. For example, 12.5 is sent as "12.5", not "12,5".
-                client.GetMvinResult<string>($"/Api/UserLocalPrices/Insert?userId={userId}&userPriceId={userPriceId}&genArtNr={genArtNr}&regionId={regionId}&oeNumber={oeNumber}&price={price.ToString(new CultureInfo("en-US"))}&supplier={supplier}&manufacturer={manufacturer}", RequestType.PostType);
+                client.GetMvinResult<string>($"/Api/UserLocalPrices/Insert?userId={userId}&userPriceId={userPriceId}&genArtNr={genArtNr}&regionId={regionId}&oeNumber={oeNumber}&price={price.ToString(new CultureInfo("en-US"))}&supplier={WebUtility.UrlEncode(supplier)}&manufacturer={WebUtility.UrlEncode(manufacturer)}", RequestType.PostType);
             });
         }
 
@@ -32,7 +33,7 @@ namespace MVINPortableLibrary.Services
                 MvinConnectClient client = new MvinConnectClient();
                 // The same en-US price formatting as Insert, so the server always parses one
                 // format.
-                client.GetMvinResult<string>($"/Api/UserLocalPrices/Update?userId={userId}&userPriceId={userPriceId}&oeNumber={oeNumber}&price={price.ToString(new CultureInfo("en-US"))}&supplier={supplier}&manufacturer={manufacturer}", RequestType.PostType);
+                client.GetMvinResult<string>($"/Api/UserLocalPrices/Update?userId={userId}&userPriceId={userPriceId}&oeNumber={oeNumber}&price={price.ToString(new CultureInfo("en-US"))}&supplier={WebUtility.UrlEncode(supplier)}&manufacturer={WebUtility.UrlEncode(manufacturer)}", RequestType.PostType);
             });
         }
 
@@ -54,7 +55,7 @@ namespace MVINPortableLibrary.Services
             await Task.Run(() =>
             {
                 MvinConnectClient client = new MvinConnectClient();
-                var result = client.GetMvinResult<List<UserVehicleArticle>>($"/Api/UserLocalPrices/RestorePrices?userId={userId}&email={email}", RequestType.PostType);
+                var result = client.GetMvinResult<List<UserVehicleArticle>>($"/Api/UserLocalPrices/RestorePrices?userId={userId}&email={WebUtility.UrlEncode(email)}", RequestType.PostType);
                 callback(result);
             });
         }
@@ -65,7 +66,7 @@ namespace MVINPortableLibrary.Services
             {
                 MvinConnectClient client = new MvinConnectClient();
                 // The server expects the e-mail under the query key "mail", not "email".
-                client.GetMvinResult<int?>($"/Api/UserLocalPrices/DeleteAll?userId={userId}&mail={email}", RequestType.PostType);
+                client.GetMvinResult<int?>($"/Api/UserLocalPrices/DeleteAll?userId={userId}&mail={WebUtility.UrlEncode(email)}", RequestType.PostType);
             });
         }
     }

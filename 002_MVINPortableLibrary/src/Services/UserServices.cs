@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Threading.Tasks;
 using Core.Helpers;
 using MVINPortableLibrary.Interfaces;
@@ -17,7 +18,7 @@ namespace MVINPortableLibrary.Services
             await Task.Run(() =>
             {
                 MvinConnectClient client = new MvinConnectClient();
-                client.GetMvinResult<string>($"/Api/User/UpdateUser?UserId={user.UserGuid}&title={user.Title}&firstName={user.FirstName}&lastName={user.LastName}&currency={user.CurrentCurrency}", RequestType.PostType);
+                client.GetMvinResult<string>($"/Api/User/UpdateUser?UserId={user.UserGuid}&title={user.Title}&firstName={WebUtility.UrlEncode(user.FirstName)}&lastName={WebUtility.UrlEncode(user.LastName)}&currency={user.CurrentCurrency}", RequestType.PostType);
             });
         }
 
@@ -30,7 +31,7 @@ namespace MVINPortableLibrary.Services
             await Task.Run(() =>
             {
                 MvinConnectClient client = new MvinConnectClient();
-                var result = client.GetMvinResult<string>($"/Api/User/InsertUser?UserId={user.UserGuid}&Email={user.Email}&DeviceId={user.DeviceId}", RequestType.PostType);
+                var result = client.GetMvinResult<string>($"/Api/User/InsertUser?UserId={user.UserGuid}&Email={WebUtility.UrlEncode(user.Email)}&DeviceId={user.DeviceId}", RequestType.PostType);
                 callback(result);
             });
         }

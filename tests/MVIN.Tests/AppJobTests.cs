@@ -164,21 +164,19 @@ namespace MVIN.Tests
             ChooseDieselOf2012();
             Type("search_filter", "v");
             Item("vehicle_selection", 0);
+            Type("search_filter", "passat");
             Item("vehicle_selection", 0);
             Back();
             Assert.Equal(new[] { "GOLF VI (5K1)\n2008.10-2013.11", "PASSAT B7 (362) Estate\n2010.08-2014.12" }, Rows("vehicle_selection"));
+            Item("vehicle_selection", 0);
+            Assert.Equal("GOLF VI (5K1)", Text("selection_text_view"));
+            Back();
             Back();
             Assert.Equal(new[] { "AUDI", "OPEL", "VW" }, Rows("vehicle_selection"));
             Item("vehicle_selection", 0);
             Assert.Equal("AUDI", Text("selection_text_view"));
             Assert.Equal(new[] { "A4 (8K2)\n2007.11-2015.12" }, Rows("vehicle_selection"));
-            Type("search_filter", "a4");
-            Item("vehicle_selection", 0);
-            Back();
-            Item("vehicle_selection", 0);
-            Assert.Equal("A4 (8K2)", Text("selection_text_view"));
 
-            Back();
             Back();
             Type("search_filter", "v");
             Back();

@@ -113,31 +113,31 @@ namespace MVINAndroid
             // exist, back rows are skipped even when missing.
             if (!ImapVehicleImageAreasRepository.GetCoordinates(coordsFront.First().ImapVehicleGroupId).Any())
             {
-                foreach (var i in coordsFront)
+                foreach (var area in coordsFront)
                 {
-                    ImapVehicleImageAreasRepository.InsertCoordinates(i.ImapVehicleGroupId, i.ImapPositionId, i.SortNr, i.ImapRegionId, i.Shape, i.Coordinates);
+                    ImapVehicleImageAreasRepository.InsertCoordinates(area.ImapVehicleGroupId, area.ImapPositionId, area.SortNr, area.ImapRegionId, area.Shape, area.Coordinates);
                 }
-                foreach (var i in coordsBack)
+                foreach (var area in coordsBack)
                 {
-                    ImapVehicleImageAreasRepository.InsertCoordinates(i.ImapVehicleGroupId, i.ImapPositionId, i.SortNr, i.ImapRegionId, i.Shape, i.Coordinates);
+                    ImapVehicleImageAreasRepository.InsertCoordinates(area.ImapVehicleGroupId, area.ImapPositionId, area.SortNr, area.ImapRegionId, area.Shape, area.Coordinates);
                 }
             }
 
-            foreach (var myArticle in request.VehicleArticleModel.Articles)
+            foreach (var article in request.VehicleArticleModel.Articles)
             {
-                VehicleArticlesRepository.InsertVehicleArticle(myArticle);
+                VehicleArticlesRepository.InsertVehicleArticle(article);
             }
-            foreach (var myArticle in request.VehicleArticleModel.Criterias)
+            foreach (var criteria in request.VehicleArticleModel.Criterias)
             {
-                vehicleArticleCriteriaRepository.Insert(myArticle);
+                vehicleArticleCriteriaRepository.Insert(criteria);
             }
-            foreach (var myArticle in request.VehicleArticleModel.KritNrTranslations)
+            foreach (var kritNrTranslation in request.VehicleArticleModel.KritNrTranslations)
             {
-                kritNrTranslationRepository.Insert(myArticle);
+                kritNrTranslationRepository.Insert(kritNrTranslation);
             }
-            foreach (var myArticle in request.VehicleArticleModel.KritWertTranslations)
+            foreach (var kritWertTranslation in request.VehicleArticleModel.KritWertTranslations)
             {
-                kritWertTranslationRepository.Insert(myArticle);
+                kritWertTranslationRepository.Insert(kritWertTranslation);
             }
             
             // The pending flag is cleared only after every insert succeeds, so a failed download
@@ -145,8 +145,8 @@ namespace MVINAndroid
             Finish();
             StaticHelper.HasPendingRequest = false;
             StaticHelper.Demo = false;
-            var i2 = new Intent(_context, typeof(ImapActivity));
-            _context.StartActivity(i2);
+            var intent = new Intent(_context, typeof(ImapActivity));
+            _context.StartActivity(intent);
         }
 
         /// <summary>

@@ -14,7 +14,6 @@ using Android.OS;
 using MVINAndroid.Services;
 using System.Linq;
 using static MVINPortableLibrary.ObjectFactory;
-using List = System.Collections.Generic.List<MVINPortableLibrary.Model.Chassis>;
 using static Android.Widget.Toast;
 
 namespace MVINAndroid.Activity
@@ -211,12 +210,12 @@ namespace MVINAndroid.Activity
                     break;
 
                 case ListVehicleSelectionState.MotorSelection:
-                    var item = _filteredVehicleMotors ?? _vehicleMotors;
+                    var listMotors = _filteredVehicleMotors ?? _vehicleMotors;
                     // VehicleTypeId is the only value from the chosen row that is sent; body type
                     // and door count come from the first form as their displayed strings.
-                    int vehicleIndetifier = item[e.Position].VehicleTypeId;
+                    int vehicleIdentifier = listMotors[e.Position].VehicleTypeId;
 
-                    RequestService.IdentifyTecDocRequest(vehicleIndetifier, StaticHelper.CurrentUser.UserGuid, _selectedChassis, _selectedNumberOfDoors, UserRequestsRepository.InsertedCallBack);
+                    RequestService.IdentifyTecDocRequest(vehicleIdentifier, StaticHelper.CurrentUser.UserGuid, _selectedChassis, _selectedNumberOfDoors, UserRequestsRepository.InsertedCallBack);
                     Alert(TranslationService.TranslateDot("msgReqSend"), () =>
                     {
                         StartActivity(typeof(ImapActivity));
@@ -371,7 +370,7 @@ namespace MVINAndroid.Activity
         /// </summary>
         void FilterMotors(string keyword)
         {
-            _filteredVehicleMotors = string.IsNullOrEmpty(keyword) ? _vehicleMotors : _vehicleMotors.Where(p => p.VehicleTypeName.ToString().IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
+            _filteredVehicleMotors = string.IsNullOrEmpty(keyword) ? _vehicleMotors : _vehicleMotors.Where(p => p.VehicleTypeName.IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
 
             if (_filteredVehicleMotors.Count == 0)
             {
@@ -447,7 +446,7 @@ namespace MVINAndroid.Activity
 
             // TranslationId is overwritten with the translated text so the adapter can show it
             // directly.
-            List list = unsortedList.Select(type => new Chassis() { ChassisId = type.ChassisId, TranslationId = TranslationService.Translate(type.TranslationId) }).ToList();
+            var list = unsortedList.Select(type => new Chassis() { ChassisId = type.ChassisId, TranslationId = TranslationService.Translate(type.TranslationId) }).ToList();
 
             ChassisSpinner.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerDropDownItem, list.Select(p => (p.TranslationId)).ToList());
             ChassisSpinner.ItemSelected += SetChassis;
@@ -457,7 +456,7 @@ namespace MVINAndroid.Activity
         {
             // Position 0 is the inserted "all" entry, so every other position is shifted by one
             // relative to SpinnerRepository.GetChassis().
-            _selectedChassisId = (e.Position == 0) ? _selectedChassisId = -1 : Chassis[e.Position - 1].ChassisId;
+            _selectedChassisId = (e.Position == 0) ? -1 : Chassis[e.Position - 1].ChassisId;
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace MVINAndroid.Activity
 
             // The spinners store translated labels, so FuelType, Chassis and DriveType carry the
             // display text in the current language, not the type ids.
-            var svm = new ManualRequest
+            var manualRequest = new ManualRequest
             {
                 VehicleManufacturer = FindViewById<EditText>(Resource.Id.etManufacturer).Text,
                 VehicleModel = FindViewById<EditText>(Resource.Id.etModel).Text,
@@ -87,7 +87,7 @@ namespace MVINAndroid.Activity
             // The request is handed off with a repository callback. The confirmation below is
             // shown right after the call, without waiting for that callback.
             RequestService.IdentifyVehicleManuallyRequest
-              (svm, UserRequestsRepository.InsertedCallBack);
+              (manualRequest, UserRequestsRepository.InsertedCallBack);
 
             // Confirming the alert opens the map screen and finishes this one, so Back from the
             // map does not return to a filled form.

@@ -18,7 +18,7 @@ namespace MVINPortableLibrary.Interfaces
         /// </summary>
         List<Part> GetPartsForRegions(int sprachNr, List<int> selectedRegias, bool isDemo, bool onlyBodyParts = true, bool orderBy = false);
 
-        List<ImapGroup> GetGroupsForRegias(string icoCode, List<int> selectedRegias);
+        List<ImapGroup> GetGroupsForRegias(string isoCode, List<int> selectedRegias);
         List<Part> GetPartsForGroup(int positionId, int sprachNr, List<int> selectedRegias);
     }
 }

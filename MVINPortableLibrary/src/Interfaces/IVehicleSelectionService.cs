@@ -10,7 +10,7 @@ namespace MVINPortableLibrary.Interfaces
         /// <summary>
         /// Results come back through the callback instead of a return value.
         /// </summary>
-        void LoadVehicles(int kModNr, short fuelType, int vehcileYear, int sprachNr, Func<List<Vehicle>, bool> callBack);
+        void LoadVehicles(int kModNr, short fuelType, int vehicleYear, int sprachNr, Func<List<Vehicle>, bool> callBack);
         void LoadModels(int vehicleManufacturer, int vehicleYear, int chassisId, short fuelType, int sprachNr, Func<List<VehicleModel>, bool> callBack);
         void LoadManufacturers(int vehicleYear, int chassisId, short fuelType, Func<List<VehicleManufacturer>, bool> callBack);
     }

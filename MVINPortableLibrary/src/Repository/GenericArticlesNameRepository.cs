@@ -26,8 +26,8 @@ namespace MVINPortableLibrary.Repository
         /// </summary>
         public string GetName(int genArtNr, int sprachNr)
         {
-            var name = _sqlConnection.Query<GenericArticlesName>($"SELECT Name AS [Name] FROM [GenericArticlesName] WHERE GenArtNr={genArtNr} AND SprachNr={sprachNr}");
-            return name.Any() ? name.FirstOrDefault().Name : "[?]";
+            var names = _sqlConnection.Query<GenericArticlesName>($"SELECT Name AS [Name] FROM [GenericArticlesName] WHERE GenArtNr={genArtNr} AND SprachNr={sprachNr}");
+            return names.Any() ? names.FirstOrDefault().Name : "[?]";
         }
 
         public List<GenericArticlesName> GetAllNames(int sprachNr)

@@ -26,11 +26,11 @@ namespace MVINPortableLibrary.Repository
         /// </summary>
         public string VehiclePictureBase64(int vehicleId)
         {
-            var vehicle =
+            var images =
                 _sqlConnection.Query<ImapVehicleImages>(
                     $"SELECT * FROM [ImapVehicleImages] WHERE ImapVehicleGroupId = {vehicleId}");
 
-            return vehicle.Count == 0 ? null : vehicle.Select(p => p.ImageBase64).FirstOrDefault();
+            return images.Count == 0 ? null : images.Select(p => p.ImageBase64).FirstOrDefault();
         }
 
         /// <summary>

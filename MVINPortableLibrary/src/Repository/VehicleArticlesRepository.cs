@@ -69,10 +69,10 @@ AND  va.genartnr = ?
       AND            va.oenumber = ?
 ";
 
-            var artNr =
+            var part =
                 _sqlConnection.Query<Part>(query, regionId, genArtNr, oeNumber).FirstOrDefault();
 
-            return artNr?.VehicleArticleId ?? 0;
+            return part?.VehicleArticleId ?? 0;
         }
        
     }

@@ -14,14 +14,13 @@ namespace MVINPortableLibrary.Services
         /// The callback runs on a thread-pool thread; marshal to the UI thread before touching
         /// views.
         /// </summary>
-        public async void LoadVehicles(int kModNr, short fuelType, int vehcileYear, int sprachNr,
+        public async void LoadVehicles(int kModNr, short fuelType, int vehicleYear, int sprachNr,
             Func<List<Vehicle>, bool> callBack)
         {
             await Task.Run(() =>
             {
                 var client = new MvinConnectClient();
-                // The parameter spelled vehcileYear is sent under the key vehicleYear.
-                var result = client.GetMvinResult<List<Vehicle>>($"/Api/VehicleSelection/GetVehicles?kModNr={kModNr}&fuelType={fuelType}&vehicleYear={vehcileYear}&sprachNr={sprachNr}", RequestType.PostType);
+                var result = client.GetMvinResult<List<Vehicle>>($"/Api/VehicleSelection/GetVehicles?kModNr={kModNr}&fuelType={fuelType}&vehicleYear={vehicleYear}&sprachNr={sprachNr}", RequestType.PostType);
                 callBack(result);
             });
         }

@@ -54,12 +54,12 @@ namespace MVINPortableLibrary.Uow
         /// <summary>
         /// Gets groups for regions
         /// </summary>
-        /// <param name="icoCode"></param>
+        /// <param name="isoCode"></param>
         /// <param name="selectedRegias"></param>
         /// <returns>List group</returns>
-        public List<ImapGroup> GetGroupsForRegias(string icoCode, List<int> selectedRegias)
+        public List<ImapGroup> GetGroupsForRegias(string isoCode, List<int> selectedRegias)
         {
-            var groups = ObjectFactory.PartRepository.GetGroupsForRegias(icoCode, selectedRegias);
+            var groups = ObjectFactory.PartRepository.GetGroupsForRegias(isoCode, selectedRegias);
             _loadedGroupIds = groups.Select(p => p.ImapGroupId).ToList();
             return groups;
         }

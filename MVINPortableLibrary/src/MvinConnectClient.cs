@@ -20,7 +20,7 @@ namespace MVINPortableLibrary
             var uri = new Uri(BaseUri, resource);
             using (var client = new HttpClient())
             {
-                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", $"{""}");
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", "");
                 HttpResponseMessage response;
                 switch (requestType)
                 {
@@ -43,12 +43,12 @@ namespace MVINPortableLibrary
 
                         break;
                     case RequestType.PutType:
-                        HttpContent c = new StringContent(JsonConvert.SerializeObject(data, new IsoDateTimeConverter()),
+                        HttpContent content = new StringContent(JsonConvert.SerializeObject(data, new IsoDateTimeConverter()),
                                 Encoding.UTF8,
                             JsonContentType);
-                        c.Headers.ContentType =
+                        content.Headers.ContentType =
                             new MediaTypeHeaderValue(JsonContentType);
-                        response = client.PutAsync(uri, c).Result;
+                        response = client.PutAsync(uri, content).Result;
                         break;
                     case RequestType.DeleteType:
                         response = client.DeleteAsync(uri).Result;
@@ -63,8 +63,7 @@ namespace MVINPortableLibrary
                     if (typeof(T) == typeof(string))
                         return (T)(object)response.Content.ReadAsStringAsync().Result.TrimStart('"')
                                 .TrimEnd('"');
-                    var obj = response.Content.ReadAsStringAsync().Result;
-                    return JsonConvert.DeserializeObject<T>(obj);
+                    return JsonConvert.DeserializeObject<T>(response.Content.ReadAsStringAsync().Result);
                 }
                 throw new
                         Exception(response.Content.ReadAsStringAsync().Result);

@@ -29,8 +29,7 @@ namespace MVINAndroid.Activity
             // The expected database version; any mismatch, higher or lower, sends the user to
             // DatabaseUpdateActivity before translations or user data are touched.
             CurrentDBVersion = 184;
-            int userVersion = DatabaseVersionRepository.GetUserDatabaseVersion();
-            UserDBVersion = userVersion;
+            UserDBVersion = DatabaseVersionRepository.GetUserDatabaseVersion();
             if (CurrentDBVersion != UserDBVersion)
             {
                 StartActivity(typeof(DatabaseUpdateActivity));

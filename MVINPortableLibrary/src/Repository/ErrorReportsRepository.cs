@@ -30,8 +30,7 @@ namespace MVINPortableLibrary.Repository
 
         public List<ErrorReport> GetAll()
         {
-            var errors = _sqlConnection.Query<ErrorReport>("SELECT * FROM ErrorReports");
-            return errors;
+            return _sqlConnection.Query<ErrorReport>("SELECT * FROM ErrorReports");
         }
     }
 }

@@ -21,8 +21,7 @@ namespace MVINPortableLibrary.Repository
 
         public List<ImapGroup> GetAllGroups()
         {
-            var imapGroups = this._sqlConnection.Query<ImapGroup>("SELECT * FROM [ImapGroups]");
-            return imapGroups;
+            return this._sqlConnection.Query<ImapGroup>("SELECT * FROM [ImapGroups]");
         }
     }
 }

@@ -56,8 +56,7 @@ namespace MVINPortableLibrary.Repository
         /// </summary>
         public User GetUser()
         {
-			var user = _sqlConnection.Query<User>("SELECT * FROM [User]");
-			return user.FirstOrDefault();
+			return _sqlConnection.Query<User>("SELECT * FROM [User]").FirstOrDefault();
         }
 
         public void UpdateDemoVehicleId(int vehicleId)

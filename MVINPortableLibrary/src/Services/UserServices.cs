@@ -43,9 +43,7 @@ namespace MVINPortableLibrary.Services
         public List<UserRequest> GetAllRequests(string userId)
         {
             MvinConnectClient client = new MvinConnectClient();
-            var result = client.GetMvinResult<List<UserRequest>>($"/Api/User/GetAllRequests?userId={userId}", RequestType.PostType);
-
-            return result;
+            return client.GetMvinResult<List<UserRequest>>($"/Api/User/GetAllRequests?userId={userId}", RequestType.PostType);
         }
     }
 }

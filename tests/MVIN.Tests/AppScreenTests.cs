@@ -12,7 +12,7 @@ using static MVIN.Tests.TestDevice;
 namespace MVIN.Tests
 {
     [Collection("Device")]
-    public class AppJobTests
+    public class AppScreenTests
     {
         static string Text(string id) => ((TextView)FindView(id)).Text;
 
